@@ -111,8 +111,10 @@ public class AppointmentsDataBindingTests
 		table.Rows.Add("second", start, start.AddHours(2));
 		Assert.Equal(new[] { "first", "second" }, new[] { info.Appointments[0].Subject, info.Appointments[1].Subject });
 
+		Appointment second = info.Appointments[1];
 		table.Rows[2]["Subject"] = "edited";
-		Assert.Equal("edited", info.Appointments[1].Subject);
+		Assert.Same(second, info.Appointments[1]);
+		Assert.Equal("edited", second.Subject);
 
 		table.Rows[0].Delete();
 		Assert.Equal(1, info.Appointments.Count);
