@@ -49,9 +49,6 @@ namespace Infragistics.Win
 				}
 			}
 
-			if (destinationType == typeof(string) && value == null)
-				return string.Empty;
-
 			return base.ConvertTo(context, culture, value, destinationType);
 		}
 	}
