@@ -231,9 +231,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			else if ((field = this.GetAllPropertiesField(propertyId)) != null)
 			{
 				XmlElement root = LoadSerializedValue(listObject, field).DocumentElement;
+				XmlElement element = root != null ? root[GetFieldName(propertyId)] : null;
 
-				if (root != null && root[GetFieldName(propertyId)] != null)
-					value = root[GetFieldName(propertyId)].InnerText;
+				if (element != null)
+					value = element.InnerText;
 			}
 
 			bool shouldSerialize;

@@ -88,8 +88,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		private void SetCachedValue(OwnersDataBindingPropertyId propertyId, object value)
 		{
-			// appointments and notes linked to the old key link again by their OwnerKey
-			if (propertyId == OwnersDataBindingPropertyId.KeyMember && !object.Equals(value, this.Key))
+			// appointments and notes linked to the old key link again by their OwnerKey; a new owner has no links yet
+			if (propertyId == OwnersDataBindingPropertyId.KeyMember && this.Key != null && !object.Equals(value, this.Key))
 			{
 				this.calendarInfo.Appointments.RemoveAllAppointmentsForOwnerInternal(this);
 				this.calendarInfo.Notes.RemoveAllNotesForOwnerInternal(this);
