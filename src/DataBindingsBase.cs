@@ -139,8 +139,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			switch (e.ListChangedType)
 			{
 				case ListChangedType.ItemChanged:
-					((IDataBoundItem)this.rowItems[e.NewIndex]).DirtyItem(true);
-					return;
+					IDataBoundItem item = (IDataBoundItem)this.rowItems[e.NewIndex];
+					if (item.DirtyItem(true) == ((IList)this.ItemList).Contains(item))
+						return;
+					break;
 
 				case ListChangedType.PropertyDescriptorAdded:
 				case ListChangedType.PropertyDescriptorChanged:

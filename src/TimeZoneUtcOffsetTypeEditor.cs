@@ -27,12 +27,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			edSvc = (IWindowsFormsEditorService)provider.GetService( typeof(IWindowsFormsEditorService));
 
 			System.Windows.Forms.ListBox lb = this.TimeZonesListBox;
+			lb.SelectedIndex = -1;
 
 			edSvc.DropDownControl( lb );
 
 			TimeZoneInfo tzInfo = lb.SelectedItem as TimeZoneInfo;
 
-			return tzInfo != null ? tzInfo.UtcOffset : TimeSpan.Zero;
+			return tzInfo != null ? tzInfo.UtcOffset : value;
 		}
 
 		private TimeZonesListBox TimeZonesListBox

@@ -116,6 +116,11 @@ public class AppointmentsDataBindingTests
 		Assert.Same(second, info.Appointments[1]);
 		Assert.Equal("edited", second.Subject);
 
+		table.Rows[1]["EndDateTime"] = start.AddHours(3);
+		Assert.Equal(new[] { "first", "no end", "edited" }, new[] { info.Appointments[0].Subject, info.Appointments[1].Subject, info.Appointments[2].Subject });
+		table.Rows[1]["EndDateTime"] = DBNull.Value;
+		Assert.Equal(2, info.Appointments.Count);
+
 		table.Rows[0].Delete();
 		Assert.Equal(1, info.Appointments.Count);
 		Assert.Equal("edited", info.Appointments[0].Subject);

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
 using System.Drawing.Design;
 using System.Globalization;
 using System.Linq;
@@ -93,7 +94,8 @@ public class DesignerTests
 		System.TimeZoneInfo[] zones = System.TimeZoneInfo.GetSystemTimeZones().ToArray();
 		int index = Array.FindIndex(zones, zone => zone.BaseUtcOffset == TimeSpan.FromHours(1));
 		string text = null;
-		object value = new TimeZoneUtcOffsetTypeEditor().EditValue(null, new EditorService(control =>
+		TimeZoneUtcOffsetTypeEditor editor = new TimeZoneUtcOffsetTypeEditor();
+		object value = editor.EditValue(null, new EditorService(control =>
 		{
 			ListBox list = (ListBox)control;
 			Assert.Equal(zones.Length, list.Items.Count);
@@ -103,7 +105,7 @@ public class DesignerTests
 
 		Assert.Equal(TimeSpan.FromHours(-1), value);
 		Assert.Equal("(GMT+01:00) " + zones[index].Id, text);
-		Assert.Equal(TimeSpan.Zero, new TimeZoneUtcOffsetTypeEditor().EditValue(null, new EditorService(control => { }), TimeSpan.FromHours(2)));
+		Assert.Equal(TimeSpan.FromHours(2), editor.EditValue(null, new EditorService(control => { }), TimeSpan.FromHours(2)));
 	}
 
 	[Fact]
@@ -113,6 +115,8 @@ public class DesignerTests
 		Assert.Equal("(GMT)", converter.ConvertToString(TimeSpan.Zero));
 		Assert.Equal("(GMT+01:00)", converter.ConvertToString(TimeSpan.FromHours(-1)));
 		Assert.Equal("(GMT-05:30)", converter.ConvertToString(new TimeSpan(5, 30, 0)));
+		InstanceDescriptor descriptor = (InstanceDescriptor)converter.ConvertTo(new TimeSpan(5, 30, 0), typeof(InstanceDescriptor));
+		Assert.Equal(new TimeSpan(5, 30, 0), descriptor.Invoke());
 	}
 
 	[Fact]
