@@ -83,14 +83,14 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#endregion // Constructor
 
-		#region OwnerCalendar
+		#region ItemList
 
 		internal override DataBoundItemsBase ItemList
 		{
 			get { return this.appointmentsAdapter; }
 		}
 
-		#endregion // OwnerCalendar
+		#endregion // ItemList
 
 		#region ItemPropertyDescriptorCreator
 

@@ -50,12 +50,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 		#endregion // Constructor
 
-		#region OwnerCalendar
+		#region ItemList
 		internal override DataBoundItemsBase ItemList
 		{
 			get { return this.ownersAdapter; }
 		}
-		#endregion // OwnerCalendar
+		#endregion // ItemList
 
 		#region ItemPropertyDescriptorCreator
 		/// <summary>
