@@ -143,13 +143,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					this.days = new DaysCollection(this.CalendarInfo);
 
-					DateTime startDate = this.startDate;
-					DateTime endDate   = this.endDate;
-
-					for (; startDate <= endDate; startDate = startDate.AddDays(1))
+					for (DateTime date = this.startDate; date <= this.endDate; date = date.AddDays(1))
 					{			
-						if (this.CalendarInfo.IsDateSelectable(startDate))
-							this.days.Add(this.CalendarInfo.GetDay(startDate, true));
+						if (this.CalendarInfo.IsDateSelectable(date))
+							this.days.Add(this.CalendarInfo.GetDay(date, true));
 					}
 
 					this.NotifyPropChange(PropertyIds.SelectedDays);

@@ -27,8 +27,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			ctl.Value = (TimeSpan)value;
 
 			edSvc.DropDownControl( ctl);
-			value = ctl.Value;
-			return value;
+			return ctl.Value;
 		}
 
 		private TimeSpanUITypeEditorControl EditControl

@@ -130,8 +130,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			set
 			{
-				int newValue = (int)value.TotalMinutes;
-				this.trackBar1.Value = newValue;
+				this.trackBar1.Value = (int)value.TotalMinutes;
 				this.txtValue.Text = TimeSpanToString(value, this.TimeSeparator);
 			}
 		}
@@ -183,18 +182,16 @@ namespace Infragistics.Win.UltraWinSchedule
 		private void trackBar1_ValueChanged(object sender, System.EventArgs e)
 		{
 			TrackBar tb = sender as TrackBar;
-			int val = tb.Value;
-			this.txtValue.Text = TimeSpanToString(TimeSpan.FromMinutes(val), this.TimeSeparator);
+			this.txtValue.Text = TimeSpanToString(TimeSpan.FromMinutes(tb.Value), this.TimeSeparator);
 		}
 
 		private void txtValue_Leave(object sender, System.EventArgs e)
 		{
 			TextBox tb = sender as TextBox;
-			string timeSpanString = tb.Text;
 
 			try
 			{
-				TimeSpan timeSpan = TimeSpan.Parse( timeSpanString );
+				TimeSpan timeSpan = TimeSpan.Parse( tb.Text );
 				this.trackBar1.Value = (int)timeSpan.TotalMinutes;
 			}
 			catch

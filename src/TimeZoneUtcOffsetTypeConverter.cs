@@ -16,14 +16,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Returns true if this object supports type-specific
 			// conversion, false if not.
 
-			bool returnFlag=false;     
-
 			if (destinationType == typeof(InstanceDescriptor))
-				returnFlag = true;
-			else                     
-				returnFlag = base.CanConvertTo(context, destinationType); 
+				return true;
 
-			return returnFlag;           
+			return base.CanConvertTo(context, destinationType);
 		}
 
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
